@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class HealZone : MonoBehaviour
+{
+   void onCollisionEnter(Collision targetObj)
+    {
+        // Removes the other object only when its tag is exactly "Zone".
+        if (targetObj.gameObject.tag == "Zone")
+        {
+            Destroy(targetObj.gameObject);
+        } 
+    }
+}
