@@ -5,7 +5,7 @@ public class HealZone1 : MonoBehaviour
     /// <summary>
     /// Same rule as HealZone: removes colliding objects tagged "Zone".
     /// </summary>
-    void onCollisionEnter(Collision targetObj)
+    void OnCollisionEnter2D(Collision2D targetObj)
     {
         if (targetObj.gameObject.tag == "Zone")
         {
