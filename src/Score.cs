@@ -16,5 +16,7 @@ public class Score : MonoBehaviour
 
     void Update()
     {
+        realScore = realScore + Time.deltaTime;
+        score.text = ((int)realScore).ToString();
     }
 }
