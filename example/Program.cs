@@ -38,7 +38,6 @@ public static class Program
         score = Add().AddComponent<Text>();
         score.gameObject.AddComponent<Score>();
         var shell = Add("bullet", -3);
-        shell.transform.rotation = Quaternion.Euler(-90, 0, 0);
         shell.AddComponent<Rigidbody2D>();
         shell.AddComponent<Destroy_Object_Over_Time>();
         Add("Zone", 3).AddComponent<Collider2D>();

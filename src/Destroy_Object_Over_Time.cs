@@ -13,9 +13,10 @@ public class Destroy_Object_Over_Time : MonoBehaviour {
   void Update () {
     if (Input.GetButtonDown("Fire1"))
     {
-      // This clones the whole object, so each copy also runs this script.
+      // This clones the whole object; the copy loses this script.
       Rigidbody2D newProjectile = Instantiate (projectile, transform.position, transform.rotation);
-      newProjectile.velocity = transform.TransformDirection (Vector3.forward * force);
+      newProjectile.velocity = transform.TransformDirection (Vector3.up * force);
+      Destroy (newProjectile.GetComponent<Destroy_Object_Over_Time> ());
       // Only copies tagged "bullet" are removed, after destroyTime seconds.
       if (newProjectile.gameObject.tag == "bullet") {
         Destroy (newProjectile.gameObject, destroyTime);

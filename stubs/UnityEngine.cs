@@ -21,7 +21,6 @@ public record struct Vector2(float x, float y)
 public record struct Vector3(float x, float y, float z)
 {
     public static Vector3 up => new(0, 1, 0);
-    public static Vector3 forward => new(0, 0, 1);
     public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
     public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
     public static implicit operator Vector3(Numeric.Vector3 v) => new(v.X, v.Y, v.Z);
@@ -33,7 +32,6 @@ public record struct Quaternion(Numeric.Quaternion value)
     public static Quaternion identity => Euler(0, 0, 0);
     const float degree = MathF.PI / 180;
 
-    // Turns about z, then x, then y.
     public static Quaternion Euler(float x, float y, float z) =>
         new Quaternion(Numeric.Quaternion.CreateFromYawPitchRoll(y * degree, x * degree, z * degree));
 
@@ -83,7 +81,7 @@ public class Object
         return (T)map[original];
     }
 
-    public static void Destroy(Object obj, float t = 0) => Engine.Later(t, () => Engine.objects.Remove((GameObject)obj));
+    public static void Destroy(Object obj, float t = 0) => Engine.Later(t, () => _ = obj is Component c ? c.gameObject.components.Remove(c) : Engine.objects.Remove((GameObject)obj));
 }
 
 public class GameObject : Object

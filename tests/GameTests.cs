@@ -52,8 +52,8 @@ public class GameTests
     {
         Play("f");
         var copy = Engine.objects.FindLast(o => o.tag == "bullet");
-        Play("98");
-        Assert.Contains(copy, Engine.objects);
+        Play("f 98");
+        Assert.Equal(2, Engine.objects.FindAll(o => o.tag == "bullet" && o.transform.position.y > 0).Count);
         Play("");
         Assert.DoesNotContain(copy, Engine.objects);
     }
