@@ -18,7 +18,6 @@ public class CreateSpawner : MonoBehaviour
         // excludes its max.
         float posX = player.transform.position.x + (Random.Range(0, 2) == 0 ? Random.Range(5, 17) : Random.Range(-17, -5));
         float posY = player.transform.position.y + (Random.Range(0, 2) == 0 ? Random.Range(5, 17) : Random.Range(-17, -5));
-        float posZ = 0;
-        Instantiate(Enemy, new Vector3(posX, posY, posZ), Quaternion.identity);
+        Instantiate(Enemy, new Vector3(posX, posY, 0), Quaternion.identity);
     }
 }
